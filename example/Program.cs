@@ -8,7 +8,7 @@ namespace Tallatix.Example
     /// </summary>
     internal static class Program
     {
-        private const string Usage = "usage: Example.exe agenda [folder]";
+        private const string Usage = "usage: Example.exe agenda [folder] | wizard";
 
         [STAThread]
         private static int Main(string[] args)
@@ -19,6 +19,8 @@ namespace Tallatix.Example
             {
                 case "agenda":
                     return AgendaCommand.Run(argument);
+                case "wizard":
+                    return WizardCommand.Run();
                 default:
                     Console.Error.WriteLine(Usage);
                     return 2;

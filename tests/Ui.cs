@@ -55,9 +55,9 @@ namespace Tallatix.Tests
         /// <summary>
         /// Clicks the middle of the slot of the given visible position.
         /// </summary>
-        public static void ClickSlot(Control control, int visibleIndex)
+        public static void ClickSlot(NavigationBar bar, int visibleIndex)
         {
-            Click(control, 150, visibleIndex * Slot + 20);
+            Click(bar, 150, visibleIndex * (bar.ItemHeight + 1) + bar.ItemHeight / 2);
         }
 
         public static void Key(Control control, Keys key)
