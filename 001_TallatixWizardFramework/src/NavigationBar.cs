@@ -143,8 +143,19 @@ namespace Tallatix.WizardFramework
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public System.Windows.Forms.Padding ControlPadding
         {
-            get;
-            set;
+            get
+            {
+                return _controlPadding;
+            }
+            set
+            {
+                _controlPadding = value;
+                if (IsHandleCreated)
+                {
+                    RecalculateItemView();
+                    Invalidate();
+                }
+            }
         }
 
         #endregion Properties
@@ -355,8 +366,14 @@ namespace Tallatix.WizardFramework
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int ImageTextSpacing
         {
-            get;
-            set;
+            get
+            {
+                return _imageTextSpacing;
+            }
+            set
+            {
+                _imageTextSpacing = value;
+            }
         }
 
         [DefaultValue(0)]
@@ -798,7 +815,7 @@ namespace Tallatix.WizardFramework
             {
                 _controlGraphPath.Dispose();
             }
-            _controlGraphPath = ToolsMethodsInternal.RoundGraphicsPathByRect(rc, 0);
+            _controlGraphPath = ToolsMethodsInternal.RoundGraphicsPathByRect(rc, ControlRoundDiameter);
         }
 
         /// <summary>
@@ -1218,7 +1235,7 @@ namespace Tallatix.WizardFramework
                 return _itemPathCache[itemIndex];
             }
 
-            GraphicsPath result = ToolsMethodsInternal.RoundGraphicsPathByRect(GetItemRect(itemIndex), 0); //draw the border of the item;
+            GraphicsPath result = GraphicsTools.RoundGraphicsPathByRect(GetItemRect(itemIndex), ItemRoundingDiameterTopLeft, ItemRoundingDiameterTopRight, ItemRoundingDiameterBottomLeft, ItemRoundingDiameterBottomRight); //draw the border of the item;
             // The array exists only after OnPaint has created it, sized to Items.Count at that
             // time. Before that, each call builds a fresh path that is not stored.
             if (_itemPathCache != null)

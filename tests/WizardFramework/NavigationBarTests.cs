@@ -216,5 +216,55 @@ namespace Tallatix.Tests.WizardFramework
             Assert.Equal(new Rectangle(bar.PointToScreen(new Point(0, 46)), new Size(198, 46)), child.Bounds);
             Assert.Null(menu.GetChild(2));
         }
+
+        [Fact]
+        public void ControlPaddingMovesTheItems()
+        {
+            NavigationBar bar = Ui.Bar("One", "Two");
+            bar.ActiveItemIndex = 1;
+
+            bar.ControlPadding = new Padding(30, 20, 1, 0);
+            Ui.Click(bar, 15, 30);
+
+            Assert.Equal(1, bar.ActiveItemIndex);
+            Assert.Equal(bar.PointToScreen(new Point(30, 20)), bar.AccessibilityObject.GetChild(0).Bounds.Location);
+        }
+
+        [Fact]
+        public void ImageTextSpacingMovesTheText()
+        {
+            NavigationBar bar = Ui.Bar("Text");
+            Assert.True(HasTextPixel(Ui.Paint(bar), 0, 95, 0));
+
+            bar.ImageTextSpacing = 60;
+
+            Assert.False(HasTextPixel(Ui.Paint(bar), 0, 95, 0));
+            Assert.True(HasTextPixel(Ui.Paint(bar), 95, 199, 0));
+        }
+
+        [Fact]
+        public void ARoundedItemCornerNoLongerHitsTheItem()
+        {
+            var bar = new NavigationBar { Size = new Size(200, 400), ItemRoundingDiameterTopLeft = 30 };
+            Ui.Fill(bar, "One", "Two");
+            bar.ActiveItemIndex = 1;
+
+            Ui.Click(bar, 2, 2);
+            Assert.Equal(1, bar.ActiveItemIndex);
+            Ui.Click(bar, 196, 2);
+            Assert.Equal(0, bar.ActiveItemIndex);
+        }
+
+        [Fact]
+        public void ControlRoundDiameterRoundsTheControlsBackground()
+        {
+            var bar = new NavigationBar { Size = new Size(200, 400), ControlRoundDiameter = 40, BackColorInside = Color.Yellow };
+            Ui.Fill(bar);
+
+            Bitmap painted = Ui.Paint(bar);
+
+            Assert.NotEqual(Color.Yellow.ToArgb(), painted.GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.Yellow.ToArgb(), painted.GetPixel(100, 100).ToArgb());
+        }
     }
 }
