@@ -8,7 +8,7 @@ namespace Tallatix.Example
     /// </summary>
     internal static class Program
     {
-        private const string Usage = "usage: Example.exe agenda [folder] | wizard";
+        private const string Usage = "usage: Example.exe agenda [folder] | wizard | config [mode]";
 
         [STAThread]
         private static int Main(string[] args)
@@ -21,6 +21,8 @@ namespace Tallatix.Example
                     return AgendaCommand.Run(argument);
                 case "wizard":
                     return WizardCommand.Run();
+                case "config":
+                    return ConfigCommand.Run(argument);
                 default:
                     Console.Error.WriteLine(Usage);
                     return 2;

@@ -4,7 +4,6 @@ using Tallatix.Components.LxWebAccess;
 using Tallatix.Components.MFSetup;
 using Tallatix.InternetUpdate.BL.Configuration;
 using Tallatix.InternetUpdate.BL.INet;
-using Tallatix.InternetUpdate.BL.Messaging;
 using Tallatix.InternetUpdate.BL.Properties;
 using Tallatix.Lisa.Interfaces;
 using System.ComponentModel;
