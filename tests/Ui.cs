@@ -60,9 +60,19 @@ namespace Tallatix.Tests
             Click(bar, 150, visibleIndex * (bar.ItemHeight + 1) + bar.ItemHeight / 2);
         }
 
+        /// <summary>
+        /// Delivers a key down as the message loop does: PreProcessMessage first, and WndProc
+        /// only if no one took the key there.
+        /// </summary>
         public static void Key(Control control, Keys key)
         {
-            Raise(control, "OnKeyDown", new KeyEventArgs(key));
+            Message message = Message.Create(control.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)(int)key, IntPtr.Zero);
+            if (!control.PreProcessMessage(ref message))
+            {
+                var arguments = new object[] { message };
+                control.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(Message).MakeByRefType() }, null)
+                    .Invoke(control, arguments);
+            }
         }
 
         public static Bitmap Paint(Control control)

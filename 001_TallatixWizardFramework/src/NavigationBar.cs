@@ -1102,6 +1102,22 @@ namespace Tallatix.WizardFramework
         }
 
         /// <summary>
+        /// Claims the arrow keys, as the WM_GETDLGCODE answer does where that message is sent.
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            switch (keyData)
+            {
+                case Keys.Left:
+                case Keys.Up:
+                case Keys.Right:
+                case Keys.Down:
+                    return true;
+            }
+            return base.IsInputKey(keyData);
+        }
+
+        /// <summary>
         /// Moves the selection to the previous or next item with the arrow keys.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)

@@ -137,21 +137,27 @@ namespace Tallatix.Tests.WizardFramework
         [Fact]
         public void ArrowKeysMoveToTheNextAndPreviousEnabledVisibleItem()
         {
-            NavigationBar bar = Ui.Bar("One", "Disabled", "Hidden", "Four");
-            bar.Items[1].Enabled = false;
-            bar.SetVisible(2, false);
-            bar.ActiveItemIndex = 0;
+            using (var form = new Form())
+            {
+                NavigationBar bar = Ui.Bar("One", "Disabled", "Hidden", "Four");
+                bar.Items[1].Enabled = false;
+                bar.SetVisible(2, false);
+                bar.ActiveItemIndex = 0;
+                form.Controls.Add(bar);
+                form.Show();
+                bar.Focus();
 
-            Ui.Key(bar, Keys.Right);
-            Assert.Equal(3, bar.ActiveItemIndex);
-            Ui.Key(bar, Keys.Down);
-            Assert.Equal(3, bar.ActiveItemIndex);
-            Ui.Key(bar, Keys.Up);
-            Assert.Equal(0, bar.ActiveItemIndex);
+                Ui.Key(bar, Keys.Right);
+                Assert.Equal(3, bar.ActiveItemIndex);
+                Ui.Key(bar, Keys.Down);
+                Assert.Equal(3, bar.ActiveItemIndex);
+                Ui.Key(bar, Keys.Up);
+                Assert.Equal(0, bar.ActiveItemIndex);
 
-            bar.BeforeHighlight += (s, e) => e.Cancel = true;
-            Ui.Key(bar, Keys.Down);
-            Assert.Equal(0, bar.ActiveItemIndex);
+                bar.BeforeHighlight += (s, e) => e.Cancel = true;
+                Ui.Key(bar, Keys.Down);
+                Assert.Equal(0, bar.ActiveItemIndex);
+            }
         }
 
         [Fact]
