@@ -11,7 +11,7 @@ namespace Tallatix.Tests
 {
     /// <summary>
     /// Drives controls as the window system would: the protected On… handlers receive the mouse
-    /// and key events, and DrawToBitmap paints them.
+    /// events, key downs go through the message path, and DrawToBitmap paints them.
     /// </summary>
     internal static class Ui
     {
