@@ -98,7 +98,10 @@ namespace Tallatix.WizardFramework
 		/// </summary>
 		public void DeleteItem(int itemIndex)
 		{
+			Image image = Items[itemIndex].ImageItem;
 			Items.RemoveAt(itemIndex);
+			if(image != null)
+				image.Dispose();
 		}
 
 		/// <summary>
@@ -168,7 +171,10 @@ namespace Tallatix.WizardFramework
 		/// </summary>
 		public void SetImageName(int itemIndex,  string imageFileName) 
 		{
+			Image image = Items[itemIndex].ImageItem;
 			Items[itemIndex].ImageItem = GetImage(imageFileName);
+			if(image != null)
+				image.Dispose();
 		}
 
 		/// <summary>

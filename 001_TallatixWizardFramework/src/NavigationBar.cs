@@ -689,7 +689,7 @@ namespace Tallatix.WizardFramework
             // This changes the field directly and does not call RecalculateItemView. Item height
             // follows at the next resize, load or ItemImageSize assignment.
             _itemImageSize.Width = (int)Math.Round(_itemImageSize.Width * factor.Width);
-            _itemImageSize.Height = (int)Math.Round(_itemImageSize.Height * factor.Width);
+            _itemImageSize.Height = (int)Math.Round(_itemImageSize.Height * factor.Height);
         }
 
         /// <summary>
@@ -1002,6 +1002,7 @@ namespace Tallatix.WizardFramework
                 // draw the item image to the image area
                 Image image = navigationItem.ImageItem;
                 graphSurface.DrawImage(image, rcImage, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+                attributes.Dispose();
             }
             else
             {
@@ -1252,12 +1253,13 @@ namespace Tallatix.WizardFramework
             }
 
             GraphicsPath result = GraphicsTools.RoundGraphicsPathByRect(GetItemRect(itemIndex), ItemRoundingDiameterTopLeft, ItemRoundingDiameterTopRight, ItemRoundingDiameterBottomLeft, ItemRoundingDiameterBottomRight); //draw the border of the item;
-            // The array exists only after OnPaint has created it, sized to Items.Count at that
-            // time. Before that, each call builds a fresh path that is not stored.
-            if (_itemPathCache != null)
+            // The array is created here or in OnPaint, whichever comes first, sized to Items.Count
+            // at that time.
+            if (_itemPathCache == null)
             {
-                _itemPathCache[itemIndex] = result;
+                _itemPathCache = new GraphicsPath[Items.Count];
             }
+            _itemPathCache[itemIndex] = result;
             return result;
         }
 
@@ -1340,6 +1342,7 @@ namespace Tallatix.WizardFramework
                     Items[_indexHighlightedItem].Highlighted = false;
                 }
                 _indexHighlightedItem = -1;
+                _lastMouseOverItem = -1;
             }
             catch (ArgumentOutOfRangeException)  //race condition: mouse leave after items have been deleted
             {
@@ -1427,8 +1430,10 @@ namespace Tallatix.WizardFramework
             {
                 //nothing to do here - user data was removed already
             }
-            // On the early returns above, base.OnMouseMove is not called.
-            base.OnMouseMove(e);
+            finally
+            {
+                base.OnMouseMove(e);
+            }
         }
 
         /// <summary>
@@ -1625,9 +1630,8 @@ namespace Tallatix.WizardFramework
         {
             get
             {
-                // Subtracts the horizontal padding twice, so the result is used as given and
-                // clamped at 0.
-                return Math.Max(Width - _controlPadding.Horizontal * 2, 0);
+                // The width of the item rectangle, clamped at 0.
+                return Math.Max(Width - _controlPadding.Horizontal, 0);
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -97,6 +98,16 @@ namespace Tallatix.Tests.WizardFramework
             Ui.Hover(bar, 100, 2 * Ui.Slot + 20);
             Assert.False(bar.Items[1].Highlighted);
             Assert.False(bar.Items[2].Highlighted);
+
+            int moves = 0;
+            bar.MouseMove += (s, e) => moves++;
+            Ui.Hover(bar, 100, Ui.Slot + 20);
+            Ui.Hover(bar, 101, Ui.Slot + 20);
+            Ui.Raise(bar, "OnMouseLeave", EventArgs.Empty);
+            Assert.False(bar.Items[1].Highlighted);
+            Ui.Hover(bar, 100, Ui.Slot + 20);
+            Assert.True(bar.Items[1].Highlighted);
+            Assert.Equal(3, moves);
         }
 
         [Fact]
@@ -219,7 +230,7 @@ namespace Tallatix.Tests.WizardFramework
             Assert.Equal(2, menu.GetChildCount());
             Assert.Equal("Three", child.Name);
             Assert.Equal(AccessibleRole.MenuItem, child.Role);
-            Assert.Equal(new Rectangle(bar.PointToScreen(new Point(0, 46)), new Size(198, 46)), child.Bounds);
+            Assert.Equal(new Rectangle(bar.PointToScreen(new Point(0, 46)), new Size(199, 46)), child.Bounds);
             Assert.Null(menu.GetChild(2));
         }
 
