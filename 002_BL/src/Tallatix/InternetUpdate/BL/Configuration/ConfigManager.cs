@@ -535,7 +535,7 @@ namespace Tallatix.InternetUpdate.BL.Configuration
 
         position = "Move Temp File:";
         // File.Move throws if ".new" already exists, so a leftover from an earlier failed save
-        // makes this save fail. The error is only logged.
+        // makes this save fail.
         System.IO.File.Move( tempFile, destFile );
 
         try
@@ -555,9 +555,9 @@ namespace Tallatix.InternetUpdate.BL.Configuration
       }
       catch ( Exception ex )
       {
-        // Every failure is swallowed and only logged, so callers never learn that the save did not
-        // happen.
+        // Logged here, then passed on, so callers learn that the save did not happen.
         Logger.Error( ex, "Error deleting file. ConfFileName='" + confFileName + "', Position " + position );
+        throw;
       }
     }
 
@@ -633,6 +633,8 @@ namespace Tallatix.InternetUpdate.BL.Configuration
           // FileShare.Read lets other readers open the file but blocks writers while it loads.
           _xmlFileStream = System.IO.File.Open( FullConfigFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read );
           _preferencesXml.Load( _xmlFileStream );
+          // The save below replaces the file, so the stream must be closed first.
+          CloseXml();
 
           // default for property and removed it from LEx
           RemoveNode( "AlwaysShowProgressNotification", true );
