@@ -15,9 +15,7 @@ namespace Tallatix.WizardFramework
         /// <param name="rect">Used sizes.</param>
         public static GraphicsPath RoundGraphicsPathByRect(System.Drawing.Rectangle rect, int diameterTL, int diameterTR, int diameterBL, int diameterBR)
         {
-            // The array order is TL, TR, BL, BR, while MakeRoundRectWithRadius reads index 0 as
-            // the first arc at the top-left corner and index 1 as the top-right arc, so the values
-            // reach their named corners.
+            // The array order TL, TR, BL, BR is the order MakeRoundRectWithRadius reads.
             return ToolsMethodsInternal.RoundGraphicsPathByRect4(rect, new int[] {diameterTL, diameterTR, diameterBL, diameterBR});
         }
     }

@@ -152,7 +152,7 @@ namespace Tallatix.WizardFramework
 			// The visited flag gives 2, and the active item adds 1 to it.
 			int state = Items[itemIndex].Visited ? STATE_CHECKED : 0;
 			if(itemIndex == ActiveItemIndex)
-				state ++;
+				state += STATE_ACTIVE;
 			
 			return state;
 		}

@@ -33,7 +33,7 @@ namespace Tallatix.WizardFramework
 
         private ColorMatrix _disabledColorMatrix;
 
-        private StringFormat _TextFormat;
+        private StringFormat _textFormat;
 
         /// <summary>
         /// Index of the active item
@@ -189,9 +189,9 @@ namespace Tallatix.WizardFramework
 
             // NoClip lets text draw past the layout rectangle. The text is left-aligned and
             // vertically centred in the item.
-            _TextFormat = new StringFormat(StringFormatFlags.NoClip);
-            _TextFormat.LineAlignment = StringAlignment.Center;
-            _TextFormat.Alignment = StringAlignment.Near;
+            _textFormat = new StringFormat(StringFormatFlags.NoClip);
+            _textFormat.LineAlignment = StringAlignment.Center;
+            _textFormat.Alignment = StringAlignment.Near;
 
             SetDefaultFont();
         }//Constructor
@@ -437,10 +437,9 @@ namespace Tallatix.WizardFramework
         /// <returns>Item index</returns>
         internal int GetPreviousEnabledAndVisibleIndex()
         {
-            int activeItemIndex = ActiveItemIndex;
             // With the first item active, or none (-1), the start is -1 or -2, the loop does not
             // run, and the result is -1.
-            return GetPreviousIndexByState(StatesOfItems.EnabledItem | StatesOfItems.VisibleItem, activeItemIndex - 1);
+            return GetPreviousIndexByState(StatesOfItems.EnabledItem | StatesOfItems.VisibleItem, ActiveItemIndex - 1);
         }
 
         private int GetPreviousIndexByState(StatesOfItems stateSet, int startFromIndexInclusive)
@@ -493,10 +492,8 @@ namespace Tallatix.WizardFramework
         /// </summary>
         internal int GetNextIndexByState(StatesOfItems stateSet)
         {
-            int activeItemIndex = ActiveItemIndex;
-
             // With no active item this starts at index 0, so the first matching item is found.
-            return GetNextIndexByState(stateSet, activeItemIndex + 1);
+            return GetNextIndexByState(stateSet, ActiveItemIndex + 1);
         }
 
         /// <summary>
@@ -712,7 +709,7 @@ namespace Tallatix.WizardFramework
             // image, the current size is kept.
             if (index == 0 && Items.Count > 0)
             {
-                Image itemImage = (Items[0].ImageItem);
+                Image itemImage = Items[0].ImageItem;
                 if (itemImage != null)
                 {
                     SetImagesSize(itemImage.Width, itemImage.Height);
@@ -966,7 +963,7 @@ namespace Tallatix.WizardFramework
             //Draw a text label
             Rectangle itemRect = GetItemRect(itemIndex);
             Rectangle rcText = GetTextRect(itemRect);
-            graphSurface.DrawString(item.Text, Font, drawingSettingsSet.TextBrush, (RectangleF)rcText, _TextFormat);
+            graphSurface.DrawString(item.Text, Font, drawingSettingsSet.TextBrush, rcText, _textFormat);
 
             // Draw the image, if there is one
             if (DisplayImages && _itemImageSize.Width > 0)
@@ -1271,7 +1268,7 @@ namespace Tallatix.WizardFramework
             // Searches from the last item back, the same order OnPaint draws in, and returns -1
             // when the point hits no visible item.
             int i = Items.Count;
-            while ((i = i - 1) >= 0)
+            while (--i >= 0)
             {
                 if (IsItemVisible(i) && GetGraphicsPath(i).IsVisible(pointX, pointY))
                 {

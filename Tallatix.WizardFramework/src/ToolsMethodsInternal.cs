@@ -20,8 +20,8 @@ namespace Tallatix.WizardFramework
             path.StartFigure();
             // Each corner radius is half its diameter with integer division, e.g. a diameter of 7
             // gives radius 3 and an arc box of 6.
-            int TR = roundingDiameters[0] / 2;
-            int TL = roundingDiameters[1] / 2;
+            int TL = roundingDiameters[0] / 2;
+            int TR = roundingDiameters[1] / 2;
             int BL = roundingDiameters[2] / 2;
             int BR = roundingDiameters[3] / 2;
 
@@ -32,15 +32,15 @@ namespace Tallatix.WizardFramework
 
             // The path runs clockwise from the top-left: arc, top edge, right arc, right edge, and
             // so on; a radius of 0 leaves a sharp corner made only by the lines.
-            if (TR > 0)
-                path.AddArc(x1, y1, 2 * TR, 2 * TR, 180, 90);
+            if (TL > 0)
+                path.AddArc(x1, y1, 2 * TL, 2 * TL, 180, 90);
             // Radii larger than half the side give a negative line length, so the edges overlap
             // and the shape folds.
-            path.AddLine(x1 + TR, y1, x2 - TL, y1);
+            path.AddLine(x1 + TL, y1, x2 - TR, y1);
 
-            if (TL > 0)
-                path.AddArc(x2 - 2 * TL, y1, 2 * TL, 2 * TL, 270, 90);
-            path.AddLine(x2, y1 + TL, x2, y2 - BR);
+            if (TR > 0)
+                path.AddArc(x2 - 2 * TR, y1, 2 * TR, 2 * TR, 270, 90);
+            path.AddLine(x2, y1 + TR, x2, y2 - BR);
 
             if (BR > 0)
                 path.AddArc(x2 - 2 * BR, y2 - 2 * BR, 2 * BR, 2 * BR, 0, 90);
@@ -48,7 +48,7 @@ namespace Tallatix.WizardFramework
 
             if (BL > 0)
                 path.AddArc(x1, y2 - 2 * BL, 2 * BL, 2 * BL, 90, 90);
-            path.AddLine(x1, y2 - BL, x1, y1 + TR);
+            path.AddLine(x1, y2 - BL, x1, y1 + TL);
 
         }
 
