@@ -567,7 +567,7 @@ namespace Tallatix.InternetUpdate.BL.Configuration
         + "<Konfiguration>"
         + "<UpdateInterval>1800000</UpdateInterval>"
         + "<LoggingEnabled>0</LoggingEnabled>" //Logging ausschalten
-        + "<WaitForExitSeconds>" + WaitForExitSecondsDefault + $"</WaitForExitSeconds>"
+        + "<WaitForExitSeconds>" + WaitForExitSecondsDefault + "</WaitForExitSeconds>"
         + "</Konfiguration>";
 
       _preferencesXml.LoadXml( defaultConfig );
@@ -748,7 +748,7 @@ namespace Tallatix.InternetUpdate.BL.Configuration
         else
         {
           // Paths with a slash need each missing level created in turn.
-          xmlNode = CreateXPathExpression( nodeName, nodeName, _preferencesXml.DocumentElement );
+          xmlNode = CreateNodesForXPath( nodeName, nodeName, _preferencesXml.DocumentElement );
         }
         // A missing node is created with the default in memory only, so defaults are saved at the
         // next WriteXML.
@@ -775,18 +775,18 @@ namespace Tallatix.InternetUpdate.BL.Configuration
 
       if ( xmlNode == null )
       {
-        xmlNode = _preferencesXml.DocumentElement.AppendChild( (XmlNode)_preferencesXml.CreateElement( nodeName ) );
+        xmlNode = _preferencesXml.DocumentElement.AppendChild( _preferencesXml.CreateElement( nodeName ) );
       }
 
       xmlNode.InnerText = nodeValue;
     }
 
-    private XmlNode CreateXPathExpression( string xpath, string notYetCreatedXPath, XmlNode currentNode )
+    private XmlNode CreateNodesForXPath( string xpath, string notYetCreatedXPath, XmlNode currentNode )
     {
       // Recursion stops once the full xpath resolves. Each level is looked up from the root, so
       // this works for paths two levels deep.
       XmlNode node = _preferencesXml.DocumentElement.SelectSingleNode( xpath );
-      string nextnotYetCreatedXPath = null;
+      string nextNotYetCreatedXPath = null;
       if ( node == null )
       {
         int iSlash = notYetCreatedXPath.IndexOf( '/', 0 );
@@ -798,14 +798,14 @@ namespace Tallatix.InternetUpdate.BL.Configuration
           {
             node = currentNode.AppendChild( _preferencesXml.CreateElement( firstNode ) );
           }
-          nextnotYetCreatedXPath = notYetCreatedXPath.Remove( 0, iSlash + 1 );
+          nextNotYetCreatedXPath = notYetCreatedXPath.Remove( 0, iSlash + 1 );
         }
         else
         {
           node = currentNode.AppendChild( _preferencesXml.CreateElement( notYetCreatedXPath ) );
         }
 
-        node = CreateXPathExpression( xpath, nextnotYetCreatedXPath, node );
+        node = CreateNodesForXPath( xpath, nextNotYetCreatedXPath, node );
       }
 
       return node;
@@ -824,7 +824,7 @@ namespace Tallatix.InternetUpdate.BL.Configuration
         }
         else
         {
-          xmlNode = CreateXPathExpression( nodeName, nodeName, _preferencesXml.DocumentElement );
+          xmlNode = CreateNodesForXPath( nodeName, nodeName, _preferencesXml.DocumentElement );
         }
         xmlNode.InnerText = defaultValue.ToString( CultureInfo.InvariantCulture );
         return defaultValue;
@@ -897,7 +897,7 @@ namespace Tallatix.InternetUpdate.BL.Configuration
         }
         else
         {
-          xmlNode = CreateXPathExpression( nodeName, nodeName, _preferencesXml.DocumentElement );
+          xmlNode = CreateNodesForXPath( nodeName, nodeName, _preferencesXml.DocumentElement );
         }
       }
 
